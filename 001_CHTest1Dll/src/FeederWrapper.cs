@@ -111,10 +111,8 @@ namespace CHTest1Dll
                 mys += " " + data[i].ToString();
                 fMean += data[i];
             }
-            // The same divisor bounds the write-back loop; on an empty array it becomes 1 and
-            // data[0] would throw, so the divisor guard holds only for the mean.
-            if (iMax == 0) iMax = 1;
-            fMean /= iMax;
+            // With an empty array the mean stays 0 and the write-back loop below does not run.
+            if (iMax > 0) fMean /= iMax;
 
             mys += "\r\nData passed back to MT4: \r\n";
             // Each of the first five items has the mean subtracted and, being [In, Out], goes back

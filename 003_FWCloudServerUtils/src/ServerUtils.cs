@@ -1,5 +1,4 @@
 using FWCloudServerUtils.CloudDtos;
-using FWTx.Model;
 using FWUtils;
 using Newtonsoft.Json;
 using Parse;
@@ -56,6 +55,7 @@ namespace FWCloudServerUtils
                     fWCloudDotNetKey = "YOUR_TEST4_WINDOWS_KEY";
                     break;
             }
+            cloudId = Environment.GetEnvironmentVariable("FWCLOUD_SERVER_URL") ?? cloudId;
             // Any initialization exception is only written to the console, so callers carry on and
             // find out on their first cloud call.
             try
@@ -262,7 +262,7 @@ namespace FWCloudServerUtils
             }
             // Needs a non-empty keyValues for a narrowed match; an empty map returns the first
             // object of the whole class.
-            ParseObject returnObj = await finderQuery.FirstAsync();
+            ParseObject returnObj = await finderQuery.FirstOrDefaultAsync();
             if (returnObj == null)
             {
                 returnObj = ParseObject.Create(cloudClassName);
@@ -318,6 +318,7 @@ namespace FWCloudServerUtils
         }
         public static void logme(string s)
         {
+            GlobalLogger.Logger.Debug(s);
         }
         private static object padLockResult = new Object();
         private static Task executingResultTask;
@@ -435,6 +436,7 @@ namespace FWCloudServerUtils
 
         public static void TraceThread(String msg)
         {
+            GlobalLogger.Logger.Trace("Thread {0} {1}: {2}", Thread.CurrentThread.ManagedThreadId, Thread.CurrentThread.Name, msg);
         }
 
         /// <summary>

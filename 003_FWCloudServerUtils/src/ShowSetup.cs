@@ -1,5 +1,4 @@
 using FWCloudServerUtils.CloudDtos;
-using FWTx.Model;
 using FWUtils;
 using Newtonsoft.Json;
 using Parse;
@@ -23,7 +22,7 @@ namespace FWCloudServerUtils
             {
                 using (var client = new WebClient())
                 {
-                    using (client.OpenRead("http://clients3.google.com/generate_204"))
+                    using (client.OpenRead(Environment.GetEnvironmentVariable("FWCLOUD_INTERNET_CHECK_URL") ?? "http://clients3.google.com/generate_204"))
                     {
                         return true;
                     }

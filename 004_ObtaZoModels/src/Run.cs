@@ -54,12 +54,11 @@ namespace ObtaZo.Models
         }
 
         /// <summary>
-        /// The named argument also assigns 0 to the parameter, so the passed startingFinalLevel is
-        /// always ignored here.
+        /// This run's level as FinalLevelAsString labels it, counted from startingFinalLevel.
         /// </summary>
         public string Label(int startingFinalLevel)
         {
-            var aLabel = Run.FinalLevelAsString( finalLevel: FinalLevel, startingFinalLevel: startingFinalLevel = 0);
+            var aLabel = Run.FinalLevelAsString( finalLevel: FinalLevel, startingFinalLevel: startingFinalLevel);
             return aLabel;
         }
 

@@ -156,11 +156,15 @@ namespace FWCloudServerUtils.FwShowDataWritter
         }
 
         /// <summary>
-        /// Only yields; it deletes nothing in the cloud.
+        /// Deletes the go's HSEvent, keyed by show and eventId as WriteGoAsync's delete is.
         /// </summary>
         public async Task DeleteGoAsync(string mainEventGuid, string eventId)
         {
-            await Task.Delay(0);
+            await ServerUtils.DeleteCloudObjects(
+                "HSEvent", new Dictionary<string, object> {
+                    { "srcShowDb_showId", mainEventGuid },
+                    { "eventId", eventId }
+                });
         }
 
         /// <summary>
@@ -240,12 +244,11 @@ namespace FWCloudServerUtils.FwShowDataWritter
         }
 
         /// <summary>
-        /// Only yields and writes nothing. WriteFwpGoWorkingOrderAsync is the method that posts the
-        /// working order.
+        /// Posts the working order through WriteFwpGoWorkingOrderAsync.
         /// </summary>
         public Task WriteGoWorkingOrderAsync(FwpGoWorkingOrderSrcDto fwpSrcDto)
         {
-            return Task.Delay(0);
+            return WriteFwpGoWorkingOrderAsync(fwpSrcDto);
         }
 
         /// <summary>

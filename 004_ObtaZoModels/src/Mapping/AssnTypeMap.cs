@@ -1,6 +1,5 @@
 using System;
 using System.Data.Entity.ModelConfiguration;
-using ObtaZo.Models.EF;
 
 namespace ObtaZo.Models.Mapping
 {

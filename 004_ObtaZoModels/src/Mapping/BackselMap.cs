@@ -1,5 +1,4 @@
 using System.Data.Entity.ModelConfiguration;
-using ObtaZo.Models.EF;
 
 namespace ObtaZo.Models.Mapping
 {
