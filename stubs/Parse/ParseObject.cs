@@ -16,6 +16,7 @@ namespace Parse
     {
         private readonly Dictionary<string, object> fields = new Dictionary<string, object>();
         private readonly HashSet<string> changedKeys = new HashSet<string>();
+        private readonly HashSet<string> savedKeys = new HashSet<string>();
 
         public ParseObject(string className)
         {
@@ -58,7 +59,13 @@ namespace Parse
         public async Task SaveAsync()
         {
             var body = new JObject();
-            foreach (string key in changedKeys) body[key] = ParseClient.Encode(fields[key]);
+            foreach (string key in changedKeys)
+            {
+                // Parse Server on PostgreSQL has no column for a field that never held a value, so
+                // a null is sent as the field's removal, and only where the server holds the field.
+                if (fields[key] != null) body[key] = ParseClient.Encode(fields[key]);
+                else if (savedKeys.Contains(key)) body[key] = new JObject { ["__op"] = "Delete" };
+            }
             if (ObjectId == null)
             {
                 JObject answer = await ParseClient.RequestAsync(HttpMethod.Post, $"classes/{ClassName}", body).ConfigureAwait(false);
@@ -67,6 +74,11 @@ namespace Parse
             else
             {
                 await ParseClient.RequestAsync(HttpMethod.Put, $"classes/{ClassName}/{ObjectId}", body).ConfigureAwait(false);
+            }
+            foreach (string key in changedKeys)
+            {
+                if (fields[key] != null) savedKeys.Add(key);
+                else savedKeys.Remove(key);
             }
             changedKeys.Clear();
         }
@@ -84,6 +96,7 @@ namespace Parse
                 if (property.Name != "objectId" && property.Name != "createdAt" && property.Name != "updatedAt")
                 {
                     parseObject.fields[property.Name] = ParseClient.Decode(property.Value);
+                    parseObject.savedKeys.Add(property.Name);
                 }
             }
             return parseObject;
