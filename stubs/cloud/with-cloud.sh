@@ -11,24 +11,24 @@ if [ -z "${WITH_CLOUD_CLUSTER:-}" ]; then
   WITH_CLOUD_CLUSTER=1 exec pg_virtualenv "$0" "$@"
 fi
 
-port=${FWCLOUD_PORT:-1337}
+port=1337
 url="http://127.0.0.1:$port"
-log=$(mktemp)
-"$here/node_modules/.bin/parse-server" \
+work=$(mktemp -d)
+(cd "$work" && exec "$here/node_modules/.bin/parse-server" \
   --appId YOUR_TEST_APPLICATION_ID \
   --masterKey "$(head -c 16 /dev/urandom | od -An -tx1 | tr -d ' \n')" \
   --databaseURI "postgres://$PGUSER:$PGPASSWORD@$PGHOST:$PGPORT/$PGDATABASE" \
   --serverURL "$url" --mountPath / --host 127.0.0.1 --port "$port" \
-  --allowClientClassCreation true >"$log" 2>&1 &
+  --allowClientClassCreation true --logsFolder "$work" >"$work/server.log" 2>&1) &
 server=$!
-trap 'kill $server 2>/dev/null; wait $server 2>/dev/null; rm -f "$log"' EXIT
+trap 'kill $server 2>/dev/null; wait $server 2>/dev/null; rm -rf "$work"' EXIT
 
 for _ in $(seq 120); do
   curl -sf "$url/health" >/dev/null 2>&1 && break
-  kill -0 $server 2>/dev/null || { cat "$log"; exit 1; }
+  kill -0 $server 2>/dev/null || { cat "$work/server.log"; exit 1; }
   sleep 0.5
 done
-curl -sf "$url/health" >/dev/null || { echo "parse-server did not answer on $url" >&2; cat "$log"; exit 1; }
+curl -sf "$url/health" >/dev/null || { echo "parse-server did not answer on $url" >&2; cat "$work/server.log"; exit 1; }
 
 export FWCLOUD_SERVER_URL="$url"
 export FWCLOUD_INTERNET_CHECK_URL="$url/health"
