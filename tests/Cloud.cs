@@ -59,7 +59,7 @@ namespace Backend.Tests
             return ((IList<object>)parseObject[key]).Cast<Dictionary<string, object>>().ToList();
         }
 
-        public static string Site(string showKey, string classId, string group, string name)
+        public static string SiteActivity(string showKey, string classId, string group, string name)
         {
             return Json(new
             {

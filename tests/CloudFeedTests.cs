@@ -88,8 +88,8 @@ namespace Backend.Tests
         {
             string showKey = Cloud.NewShowKey();
 
-            Assert.Null(FeederWrapper.UpsertSiteActivityWrapper(Cloud.Site(showKey, "101", "G1", "Reining")));
-            Assert.Null(FeederWrapper.UpsertSiteActivityWrapper(Cloud.Site(showKey, "101", "G1", "Open Reining")));
+            Assert.Null(FeederWrapper.UpsertSiteActivityWrapper(Cloud.SiteActivity(showKey, "101", "G1", "Reining")));
+            Assert.Null(FeederWrapper.UpsertSiteActivityWrapper(Cloud.SiteActivity(showKey, "101", "G1", "Open Reining")));
 
             ParseObject hsEvent = Cloud.Find("HSEvent", "srcShowDb_showId", showKey, "classId", "101", "goCd", "1").Single();
             Assert.Equal("Open Reining", hsEvent["name"]);
@@ -106,8 +106,8 @@ namespace Backend.Tests
         public void UpsertGoWorkingOrderPostsTheDrawToTheGroupsEvents()
         {
             string showKey = Cloud.NewShowKey();
-            FeederWrapper.UpsertSiteActivityWrapper(Cloud.Site(showKey, "201", "G2", "Youth"));
-            FeederWrapper.UpsertSiteActivityWrapper(Cloud.Site(showKey, "202", "G2", "Amateur"));
+            FeederWrapper.UpsertSiteActivityWrapper(Cloud.SiteActivity(showKey, "201", "G2", "Youth"));
+            FeederWrapper.UpsertSiteActivityWrapper(Cloud.SiteActivity(showKey, "202", "G2", "Amateur"));
             string workingOrder = Cloud.Json(new
             {
                 mainEventCloudKey = showKey,
@@ -169,7 +169,7 @@ namespace Backend.Tests
         public void UpsertRunResultWritesIndividualAndGroupResults()
         {
             string showKey = Cloud.NewShowKey();
-            FeederWrapper.UpsertSiteActivityWrapper(Cloud.Site(showKey, "301", "G3", "Derby"));
+            FeederWrapper.UpsertSiteActivityWrapper(Cloud.SiteActivity(showKey, "301", "G3", "Derby"));
 
             Assert.Null(FeederWrapper.UpsertRunResultWrapper(RunResult(showKey, "Straight Run", "3")));
             Assert.Null(FeederWrapper.UpsertRunResultWrapper(RunResult(showKey, "Straight Run", "3")));
@@ -206,7 +206,7 @@ namespace Backend.Tests
             string otherShowKey = Cloud.NewShowKey();
             foreach (string key in new[] { showKey, otherShowKey })
             {
-                FeederWrapper.UpsertSiteActivityWrapper(Cloud.Site(key, "301", "G3", "Derby"));
+                FeederWrapper.UpsertSiteActivityWrapper(Cloud.SiteActivity(key, "301", "G3", "Derby"));
                 FeederWrapper.UpsertGoWorkingOrderWrapper(Cloud.Json(new { mainEventCloudKey = key, type = "Draws", concurrentActivityGroupId = "G3", goNo = 1 }));
                 FeederWrapper.UpsertRunResultWrapper(RunResult(key, "Straight Run", "1"));
                 FeederWrapper.UpsertRunResultWrapper(RunResult(key, "Class Finals", "1"));
