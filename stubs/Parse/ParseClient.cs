@@ -45,15 +45,7 @@ namespace Parse
             using (HttpResponseMessage response = await http.SendAsync(request).ConfigureAwait(false))
             {
                 string text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                JObject answer;
-                try
-                {
-                    answer = JsonConvert.DeserializeObject<JObject>(text, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None }) ?? new JObject();
-                }
-                catch (JsonException)
-                {
-                    answer = new JObject { ["error"] = text };
-                }
+                JObject answer = JsonConvert.DeserializeObject<JObject>(text, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None }) ?? new JObject();
                 if (!response.IsSuccessStatusCode)
                 {
                     throw new ParseException((ParseException.ErrorCode)(int)(answer["code"] ?? -1), (string)answer["error"] ?? response.ReasonPhrase);
