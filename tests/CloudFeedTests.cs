@@ -174,6 +174,9 @@ namespace Backend.Tests
             Assert.Null(FeederWrapper.UpsertRunResultWrapper(RunResult(showKey, "Straight Run", "3")));
             Assert.Null(FeederWrapper.UpsertRunResultWrapper(RunResult(showKey, "Straight Run", "3")));
             Assert.Null(FeederWrapper.UpsertRunResultWrapper(RunResult(showKey, "Class Finals", "1", "2", "3")));
+            string otherShowKey = Cloud.NewShowKey();
+            Assert.Null(FeederWrapper.UpsertRunResultWrapper(RunResult(otherShowKey, "Straight Run", "3")));
+            Assert.Null(FeederWrapper.UpsertRunResultWrapper(RunResult(otherShowKey, "Class Finals", "1", "2", "3")));
 
             ParseObject individual = Cloud.Find("HSIndividualResult", "srcShowDb_showId", showKey).Single();
             Assert.Equal(40L, individual["backNo"]);

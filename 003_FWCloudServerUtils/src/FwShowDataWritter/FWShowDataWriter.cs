@@ -266,6 +266,7 @@ namespace FWCloudServerUtils.FwShowDataWritter
             var isBackNoAKey = cloudClassName == "HSIndividualResult" || cloudClassName == "HSTopResult";
 
             Dictionary<string, object> keyValues = new Dictionary<string, object>();
+            keyValues.Add("srcShowDb_showId", mainEventCloudGuid);
             keyValues.Add("classId", srcExtDto.classId);
             keyValues.Add("goCd", fwpSrcDto.goCd);
             keyValues.Add(ResultCloudDto.LIST_LABEL, fwpSrcDto.listLabel);
