@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using CHTest1Dll;
 using Parse;
 using Xunit;
@@ -25,6 +26,20 @@ namespace Backend.Tests
                 cloudDataBase = Cloud.Database,
                 cloudConnectionAdjMSecs = 0,
             });
+        }
+
+        /// <summary>
+        /// Makes the calls at once, each on a thread of its own, as the host's threads may, and
+        /// gives what each returned.
+        /// </summary>
+        private static string[] AtOnce(params Func<string>[] calls)
+        {
+            var results = new string[calls.Length];
+            var start = new Barrier(calls.Length);
+            Thread[] threads = calls.Select((call, i) => new Thread(() => { start.SignalAndWait(); results[i] = call(); })).ToArray();
+            foreach (Thread thread in threads) thread.Start();
+            foreach (Thread thread in threads) thread.Join();
+            return results;
         }
 
         [Fact]
@@ -81,6 +96,23 @@ namespace Backend.Tests
             Assert.Null(found);
             Assert.StartsWith("Problem connecting to the cloud.", missing);
             Assert.Single(captions);
+            Assert.StartsWith("FwCloudLib: Setting up the cloud failed", FeederWrapper.SetupCloudWrapper("not json"));
+
+            // A cloud that takes the connection but never answers.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string serverUrl = Environment.GetEnvironmentVariable("FWCLOUD_SERVER_URL");
+            Environment.SetEnvironmentVariable("FWCLOUD_SERVER_URL", $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/");
+            try
+            {
+                string silent = MessageBoxes.Closing(() => FeederWrapper.SetupCloudWrapper(Cloud.Json(new { cloudDataBase = Cloud.Database, mainEventCloudKey = showKey, cloudConnectionAdjMSecs = 0 })), captions);
+                Assert.StartsWith("Problem connecting to the cloud.", silent);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("FWCLOUD_SERVER_URL", serverUrl);
+                listener.Stop();
+            }
         }
 
         [Fact]
@@ -100,6 +132,15 @@ namespace Backend.Tests
             Dictionary<string, object> division = Cloud.List(hsEvent, "divsionList").Single();
             Assert.Equal("Open", division["label"]);
             Assert.Equal(0.5, division["offset"]);
+
+            AtOnce(() => FeederWrapper.UpsertSiteActivityWrapper(Cloud.SiteActivity(showKey, "102", "G1", "Youth")),
+                () => FeederWrapper.UpsertSiteActivityWrapper(Cloud.SiteActivity(showKey, "103", "G1", "Amateur")));
+            Assert.Equal(new[] { "101", "102", "103" }, Cloud.Find("HSEvent", "srcShowDb_showId", showKey).Select(e => (string)e["classId"]).OrderBy(c => c));
+
+            string error = FeederWrapper.UpsertSiteActivityWrapper(Cloud.SiteActivity(showKey, "104", "G1", "Novice").Replace("3/5/2027", "someday"));
+            Assert.StartsWith("FwCloudLib: Adding activity failed", error);
+            Assert.Contains("FormatException", error);
+            Assert.Empty(Cloud.Find("HSEvent", "srcShowDb_showId", showKey, "classId", "104"));
         }
 
         [Fact]
@@ -136,6 +177,11 @@ namespace Backend.Tests
             Assert.Equal(2, events.Count);
             Assert.All(events, e => Assert.Equal("Posted working order", e["goSummaryMsg"]));
             Assert.All(events, e => Assert.Equal("2 entries", e["goDrawsMsg"]));
+
+            Assert.Equal(new string[2], AtOnce(
+                () => FeederWrapper.UpsertGoWorkingOrderWrapper(Cloud.Json(new { mainEventCloudKey = showKey, type = "Draws", concurrentActivityGroupId = "G2", goNo = 2 })),
+                () => FeederWrapper.UpsertGoWorkingOrderWrapper(Cloud.Json(new { mainEventCloudKey = showKey, type = "Draws", concurrentActivityGroupId = "G2", goNo = 3 }))));
+            Assert.Equal(new[] { "1", "2", "3" }, Cloud.Find("HSDraw", "srcShowDb_showId", showKey).Select(d => (string)d["goCd"]).OrderBy(g => g));
         }
 
         private static string RunResult(string showKey, string calcType, params string[] orderingTexts)
@@ -188,6 +234,12 @@ namespace Backend.Tests
             Assert.Equal("Results in: 3 competed", hsEvent["goSummaryMsg"]);
             Assert.Equal("3 placed", hsEvent["goPostedResultsMsg"]);
             Assert.Equal(new DateTime(2027, 3, 5, 15, 0, 0), hsEvent["goPostedResultsReadyAt"]);
+
+            string thirdShowKey = Cloud.NewShowKey();
+            Assert.Equal(new string[2], AtOnce(() => FeederWrapper.UpsertRunResultWrapper(RunResult(thirdShowKey, "Straight Run", "3")),
+                () => FeederWrapper.UpsertRunResultWrapper(RunResult(thirdShowKey, "Class Finals", "1", "2"))));
+            Assert.Single(Cloud.Find("HSIndividualResult", "srcShowDb_showId", thirdShowKey));
+            Assert.Single(Cloud.Find("HSGroupResult", "srcShowDb_showId", thirdShowKey));
         }
 
         [Fact]
@@ -213,6 +265,13 @@ namespace Backend.Tests
                 FeederWrapper.UpsertGoWorkingOrderWrapper(Cloud.Json(new { mainEventCloudKey = key, type = "Draws", concurrentActivityGroupId = "G3", goNo = 1 }));
                 FeederWrapper.UpsertRunResultWrapper(RunResult(key, "Straight Run", "1"));
                 FeederWrapper.UpsertRunResultWrapper(RunResult(key, "Class Finals", "1"));
+            }
+            // More draws than a query gives in one page.
+            for (int i = 0; i < 100; i++)
+            {
+                var draw = new ParseObject("HSDraw");
+                draw["srcShowDb_showId"] = showKey;
+                draw.SaveAsync().Wait();
             }
 
             Assert.Null(FeederWrapper.ClearShowData(showKey));

@@ -142,11 +142,11 @@ namespace Backend.Tests
                 ServerUtils.FindUniqueObjectWithThreeKeys("HSEvent", "srcShowDb_showId", showKey, "classId", "405", "backNo", 5).Result,
                 ServerUtils.FindUniqueObjectAsync("HSEvent", showKey, new Dictionary<string, object> { { "classId", "406" } }).Result,
                 ServerUtils.GetExistingObjectOrCreateOne("HSEvent", new Dictionary<string, object> { { "srcShowDb_showId", showKey }, { "classId", "406" } }).Result,
+                ServerUtils.GetExistingObjectsOrCreateOneWithTwoKeys("HSEvent", "srcShowDb_showId", showKey, "classId", "406").Result.Single(),
+                ServerUtils.GetExistingObjectListOrCreateOne("HSEvent", showKey, new Dictionary<string, string> { { "goCd", "2" } }).Result.Single(),
             };
             Assert.All(created, parseObject => Assert.Equal("HSEvent", parseObject.ClassName));
             Assert.All(created, parseObject => Assert.Null(parseObject.ObjectId));
-            // The list look-ups give what they find, and nothing when nothing matches.
-            Assert.Empty(ServerUtils.GetExistingObjectsOrCreateOneWithTwoKeys("HSEvent", "srcShowDb_showId", showKey, "classId", "406").Result);
         }
 
         [Fact]

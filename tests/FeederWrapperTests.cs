@@ -71,14 +71,14 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void PassStringArrayByrefReportsMoreStringsThanItHasRoomFor()
+        public void PassStringArrayByrefAnswersAnArrayOfStringsOnly()
         {
-            IntPtr[] pointers = { Marshal.StringToHGlobalAuto("one"), Marshal.StringToHGlobalAuto("two"), IntPtr.Zero };
+            IntPtr[] pointers = { Marshal.StringToHGlobalAuto("one"), Marshal.StringToHGlobalAuto("two") };
 
             MessageBoxes.Closing(() => { FeederWrapper.PassStringArrayByref(pointers, pointers.Length); return 0; }, captions);
 
-            // Room for one string: the first is answered, the second ends in the exception box.
             Assert.Equal("String returned byref from C# DLL!!!", Marshal.PtrToStringBSTR(pointers[0]));
+            Assert.Equal("two_modified by C#", Marshal.PtrToStringBSTR(pointers[1]));
             Assert.Equal(new[] { "PassStringArrayByref", "PassStringArrayByref" }, captions);
         }
 

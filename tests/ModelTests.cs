@@ -60,8 +60,8 @@ namespace Backend.Tests
         {
             Assert.Equal(1, Run.LegacyTabletCut(-1, -2));
             Assert.Equal(2, Run.LegacyTabletCut(0, -2));
-            Assert.Equal(-1, Run.LegacyTabletCutToFinalLevel(1, 0));
-            Assert.Equal(-3, Run.LegacyTabletCutToFinalLevel(1, -2));
+            Assert.Equal(1, Run.LegacyTabletCutToFinalLevel(1, 0));
+            Assert.Equal(-1, Run.LegacyTabletCutToFinalLevel(1, -2));
         }
 
         [Fact]

@@ -24,8 +24,8 @@ namespace CHTest1Dll
     {
 
         /// <summary>
-        /// Stays null unless set from outside; every wrapper that uses it throws
-        /// NullReferenceException until then, which the try blocks turn into error text.
+        /// Stays null unless set from outside; the wrappers' ServerUtils calls bind to the static
+        /// methods of the type, so they do not use it.
         /// </summary>
         public static FWCloudServerUtils.ServerUtils ServerUtils = null;
 
@@ -131,10 +131,8 @@ namespace CHTest1Dll
         {
             try
             {
-                // The array is sized at a third of the pointer count, so more than that many
-                // non-zero pointers makes iStr run past its end; the IndexOutOfRangeException is
-                // caught below and reported in a message box.
-                string[] theStrings = new String[stringPointer.Length / 3];
+                // One slot for each pointer, so every non-zero pointer's string has room.
+                string[] theStrings = new String[stringPointer.Length];
                 int iStr = -1;
                 for (int i = 0; i < stringPointer.Length; i++)
                     if (stringPointer[i] != System.IntPtr.Zero)
@@ -247,9 +245,15 @@ namespace CHTest1Dll
         [return: MarshalAs(UnmanagedType.LPWStr)]
         public static string SetupCloudWrapper([MarshalAs(UnmanagedType.LPWStr)] string setupConfigJson)
         {
-            // Unlike the other wrappers this has no try block, so an exception here propagates to
-            // the native caller.
-            return ServerUtils.SetupAndValidateCloud(setupConfigJson);
+            // As in the other wrappers, an exception comes back to the native caller as error text.
+            try
+            {
+                return ServerUtils.SetupAndValidateCloud(setupConfigJson);
+            }
+            catch (Exception e)
+            {
+                return String.Format("FwCloudLib: Setting up the cloud failed.\n\nDetailed diagnostic information:\n\n{0}\n\nUsing:{1}", e, setupConfigJson);
+            }
         }
 
 

@@ -85,13 +85,17 @@ namespace FWCloudServerUtils
             // With saving off, the delete is logged above but nothing is queried or removed.
             if (!_SaveToCloud) return;
             // Every key/value pair becomes an equality filter; an empty keyMap matches every
-            // object of the class, up to the query's result limit.
+            // object of the class.
             var finderQuery = ParseObject.GetQuery(cloudClassName);
             foreach (KeyValuePair<string, object> keyValue in keyMap)
             {
                 finderQuery = finderQuery.WhereEqualTo(keyValue.Key, keyValue.Value);
             }
-            IEnumerable<ParseObject> deleteList = await finderQuery.FindAsync();
+            // A query gives one page of matches at most, so the pages are read, each skipping
+            // those already read, until one comes back empty.
+            List<ParseObject> deleteList = new List<ParseObject>();
+            IEnumerable<ParseObject> page;
+            while ((page = await finderQuery.Skip(deleteList.Count).FindAsync()) != null && page.Any()) deleteList.AddRange(page);
 
             if (deleteList == null) return;
             // Objects are deleted one at a time, so a thrown error leaves earlier deletes done and
@@ -108,12 +112,12 @@ namespace FWCloudServerUtils
                     // deleted; any other Parse error ends the loop and is rethrown.
                     if (e.Code == ParseException.ErrorCode.ObjectNotFound)
                     {
-                        GlobalLogger.Logger.Error(e, $"Deleting an {cloudClassName} Object with keys {keyMap} not found");
+                        GlobalLogger.Logger.Error(e, $"Deleting an {cloudClassName} Object with keys {KeyMapToString(keyMap)} not found");
                         // I find this ok to ignore - could get called when we are starting a new live stream set.
                     }
                     else
                     {
-                        GlobalLogger.Logger.Error(e, $"Deleting an {cloudClassName} Object with keys {keyMap} not found");
+                        GlobalLogger.Logger.Error(e, $"Deleting an {cloudClassName} Object with keys {KeyMapToString(keyMap)} not found");
 
                         GlobalLogger.Logger.Error(e, $"Parse error on delete of ");
                         throw;
@@ -208,9 +212,8 @@ namespace FWCloudServerUtils
                     .WhereEqualTo(cloudIdKey, mainEventCloudGuid)
                     .WhereEqualTo(secondKeyName, secondKeyValue);
             IEnumerable<ParseObject> list = await finderQuery.FindAsync();
-            // An empty result list is passed back as is; a new object is only supplied when the
-            // result is null.
-            if (list == null)
+            // No match gives a list of one new unsaved object of the class.
+            if (list == null || list.Count() < 1)
             {
                 List<ParseObject> returnList = new List<ParseObject> { new ParseObject(cloudClassName) };
                 return returnList;
@@ -232,7 +235,7 @@ namespace FWCloudServerUtils
                 finderQuery = finderQuery.WhereEqualTo(keyValue.Key, keyValue.Value);
             }
             IEnumerable<ParseObject> list = await finderQuery.FindAsync();
-            if (list == null)
+            if (list == null || list.Count() < 1)
             {
                 List<ParseObject> returnList = new List<ParseObject>();
                 returnList.Add(new ParseObject(cloudClassName));
@@ -280,9 +283,8 @@ namespace FWCloudServerUtils
             var finderQuery = ParseObject.GetQuery("HSShow").WhereEqualTo("srcShowDb_showId", cetupParms.mainEventCloudKey);
             try
             {
-                // Wait's bool result is ignored, so a query still pending after 9 seconds counts
-                // as success; only a faulted query reaches the catch.
-                finderQuery.FirstAsync().Wait(9000);
+                // A query still pending after 9 seconds fails as a faulted one does.
+                if (!finderQuery.FirstAsync().Wait(9000)) throw new TimeoutException();
             }
             catch
             {
@@ -298,8 +300,8 @@ namespace FWCloudServerUtils
         private static object padLock = new Object();
         private static Task executingTask;
         /// <summary>
-        /// Callers that arrive while a write is running do not start their own; they wait on the
-        /// running write and their JSON is dropped.
+        /// Callers that arrive while a write is running wait for it, then write their own JSON; the
+        /// writes run one at a time.
         /// </summary>
         public static void UpsertRsncGoWorkingOrder(string goWorkingOrderExtSrcDtoJson)
         {
@@ -311,10 +313,10 @@ namespace FWCloudServerUtils
                     FwpGoWorkingOrderSrcDto fwpGoWorkingOrderSrcDto = FwpGoWorkingOrderSrcDto.FromJsonString(goWorkingOrderExtSrcDtoJson);
                     executingTask = writer.WriteFwpGoWorkingOrderAsync(fwpGoWorkingOrderSrcDto);
                 }
+                // Blocks the caller, and the lock, until this call's write finishes; a failed write
+                // rethrows here as an AggregateException.
+                executingTask.Wait();
             }
-            // Blocks the caller until the current write, started by this call or an earlier one,
-            // finishes; a failed write rethrows here as an AggregateException.
-            executingTask.Wait();
         }
         public static void logme(string s)
         {
@@ -326,8 +328,7 @@ namespace FWCloudServerUtils
         {
             lock (padLockResult)
             {
-                // Same single-write rule as the working order: an overlapping result is not
-                // written.
+                // Same single-write rule as the working order: an overlapping result waits its turn.
                 if (executingResultTask == null || executingResultTask.IsCompleted)
                 {
                     IShowDataWriter writter = new FwShowDataWritter.FWShowDataWriter();
@@ -347,8 +348,8 @@ namespace FWCloudServerUtils
                     foreach (SingleEntryResultExtDto se in rrsrc.rrExtDto.singleEntryResultList) { se.drawNo = Double.Parse(se.orderingDisplayText); }
                     executingResultTask = writter.WriteRunResultSetAsync(rrsrc.rrExtDto.mainEventCloudKey, rrsrc);
                 }
+                executingResultTask.Wait();
             }
-            executingResultTask.Wait();
         }
         /// <summary>
         /// create the site activity
@@ -360,7 +361,8 @@ namespace FWCloudServerUtils
         public static void UpsertRsncSiteActivity(string siteActivityExtDtoJson)
         {
             GlobalLogger.Logger.Debug("UpsertRsnc");
-            // Unlike the other upserts, any failure here, parse or write, is logged and swallowed.
+            // Any failure here, parse or write, is logged and rethrown, so that, as in the other
+            // upserts, it reaches the caller.
             try
             {
                 lock (padLockActivity)
@@ -376,12 +378,13 @@ namespace FWCloudServerUtils
                         fwpSiteActivitySrcDto.startDateTime = fwpSiteActivitySrcDto.startDate; ;
                         executingActivityTask = writter.WriteSiteActivityAsync(fwpSiteActivitySrcDto);
                     }
+                    executingActivityTask.Wait();
                 }
-                executingActivityTask.Wait();
             }
             catch (Exception e)
             {
                 GlobalLogger.Logger.Error(e, e.Message);
+                throw;
             }
 
         }

@@ -56,13 +56,13 @@ namespace ObtaZo.Models {
                 if (reader.HasRows) {
                     while (reader.Read()) {
                         var cloudCommand = new CloudCommand();
-                        // Pkid, CommandCd, SubmittedAt, ArgInt0 and MainEventGuid are read without
-                        // null checks, so a null in those columns throws.
+                        // Pkid, CommandCd and SubmittedAt are read without null checks, so a null in
+                        // those columns throws.
                         cloudCommand.Pkid = reader.GetInt32(0);
                         cloudCommand.CommandCd = reader.GetString(1);
                         cloudCommand.SubmittedAt = reader.GetDateTime(2);
-                        cloudCommand.ArgInt0 = reader.GetInt32(3);
                         // Null integer arguments read as 0 and null strings as "X".
+                        cloudCommand.ArgInt0 = reader.IsDBNull(3) ? 0 : reader.GetInt32(3);
                         cloudCommand.ArgInt1 = reader.IsDBNull(4) ? 0 : reader.GetInt32(4);
                         cloudCommand.ArgInt2 = reader.IsDBNull(5) ? 0 : reader.GetInt32(5);
                         cloudCommand.ArgInt3 = reader.IsDBNull(6) ? 0 : reader.GetInt32(6);
@@ -74,7 +74,7 @@ namespace ObtaZo.Models {
                         cloudCommand.ArgStr3 = reader.IsDBNull(12) ? "X" : reader.GetString(12);
                         cloudCommand.ArgStr4 = reader.IsDBNull(13) ? "X" : reader.GetString(13);
                         cloudCommand.ArgStr5 = reader.IsDBNull(14) ? "X" : reader.GetString(14); 
-                        cloudCommand.MainEventGuid = reader.GetString(15);
+                        cloudCommand.MainEventGuid = reader.IsDBNull(15) ? null : reader.GetString(15);
                         cloudCommands.Add(cloudCommand);
                     }
                 }

@@ -44,12 +44,11 @@ namespace ObtaZo.Models
         }
 
         /// <summary>
-        /// Inverse of LegacyTabletCut only when startingFinalLevel is not positive: a start of -2
-        /// with cut 1 gives -3, not -1.
+        /// Inverse of LegacyTabletCut: a start of -2 with cut 1 gives -1.
         /// </summary>
         public static int LegacyTabletCutToFinalLevel (int cut, int startingFinalLevel)
         {
-            var finalLevel = startingFinalLevel - cut;
+            var finalLevel = cut - Math.Abs(startingFinalLevel);
             return finalLevel;
         }
 

@@ -205,15 +205,14 @@ namespace ObtaZo.Models
         }
 
         /// <summary>
-        /// Only validation failures raised synchronously, before the task is returned, are caught
-        /// here. A failure that completes the task faulted keeps the original
-        /// DbEntityValidationException type.
+        /// As SaveChanges, validation failures, which complete the task faulted, are rethrown as
+        /// FormattedDbEntityValidationException.
         /// </summary>
-        public override Task<int> SaveChangesAsync()
+        public override async Task<int> SaveChangesAsync()
         {
             try
             {
-                return base.SaveChangesAsync();
+                return await base.SaveChangesAsync();
             }
             catch (System.Data.Entity.Validation.DbEntityValidationException ex)
             {

@@ -16,20 +16,30 @@ namespace Parse
     {
         private readonly string className;
         private readonly JObject where;
+        private readonly int skip;
 
-        internal ParseQuery(string className) : this(className, new JObject()) { }
+        internal ParseQuery(string className) : this(className, new JObject(), 0) { }
 
-        private ParseQuery(string className, JObject where)
+        private ParseQuery(string className, JObject where, int skip)
         {
             this.className = className;
             this.where = where;
+            this.skip = skip;
         }
 
         public ParseQuery WhereEqualTo(string key, object value)
         {
             var narrowed = (JObject)where.DeepClone();
             narrowed[key] = ParseClient.Encode(value);
-            return new ParseQuery(className, narrowed);
+            return new ParseQuery(className, narrowed, skip);
+        }
+
+        /// <summary>
+        /// Gives the same query, passing over its first count matches.
+        /// </summary>
+        public ParseQuery Skip(int count)
+        {
+            return new ParseQuery(className, where, count);
         }
 
         /// <summary>
@@ -60,7 +70,7 @@ namespace Parse
 
         private async Task<IList<ParseObject>> FindAsync(string limit)
         {
-            string path = $"classes/{className}?where={Uri.EscapeDataString(where.ToString(Formatting.None))}{limit}";
+            string path = $"classes/{className}?where={Uri.EscapeDataString(where.ToString(Formatting.None))}&skip={skip}{limit}";
             JObject answer = await ParseClient.RequestAsync(HttpMethod.Get, path, null).ConfigureAwait(false);
             return answer["results"].Select(result => ParseObject.FromJson(className, (JObject)result)).ToList();
         }

@@ -68,9 +68,12 @@ namespace FWCloudServerUtils.FwShowDataWritter
             hsEvent["goOngoingTopResultsMsg"] = "Not available";
             hsEvent["goPostedResultsMsg"] = "Not available";
            
-            // Waits at most 9 seconds and ignores the result, so a slow or failed save goes
-            // unreported and the task still completes.
-            ServerUtils.SaveParseObjectAsync(hsEvent).Wait(9000);
+            // Waits at most 9 seconds; a save still pending then throws, as in
+            // WriteSiteActivityAsync, so the caller sees a timeout as an error.
+            if (!ServerUtils.SaveParseObjectAsync(hsEvent).Wait(9000))
+            {
+                throw new Exception($"Failed Save Go: class = {activity.classId}, go = {activity.goCd}");
+            }
         }
 
         /// <summary>
