@@ -105,9 +105,7 @@ namespace ObtaZo.Models
             modelBuilder.Configurations.Add(new ObtaZo.Models.Mapping.RunGroupMap());
             modelBuilder.Configurations.Add(new ObtaZo.Models.Mapping.DrawMap());
             modelBuilder.Configurations.Add(new ObtaZo.Models.Mapping.MainEventsMap());
-            // This map's name is not shaped like an entity type, but it is registered the same way
-            // as the others.
-            modelBuilder.Configurations.Add(new ObtaZo.Models.Mapping.SiteEventSlate());
+            modelBuilder.Configurations.Add(new ObtaZo.Models.Mapping.SiteEventSlateMap());
             modelBuilder.Configurations.Add(new ObtaZo.Models.Mapping.CloudCommandMap());
             modelBuilder.Configurations.Add(new ObtaZo.Models.Mapping.CloudCommandsProcessedMap());
             modelBuilder.Configurations.Add(new ObtaZo.Models.Mapping.ShowCommandMap());

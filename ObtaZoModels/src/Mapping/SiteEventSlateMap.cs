@@ -2,12 +2,9 @@ using System.Data.Entity.ModelConfiguration;
 
 namespace ObtaZo.Models.Mapping
 {
-   /// <summary>
-   /// Shares its name with the entity, so the entity is named in full.
-   /// </summary>
-   internal class SiteEventSlate:EntityTypeConfiguration<ObtaZo.Models.SiteEventSlate>
+   internal class SiteEventSlateMap:EntityTypeConfiguration<SiteEventSlate>
    {
-      public SiteEventSlate()
+      public SiteEventSlateMap()
       {
          // Only the table name is set; everything else follows EF conventions.
          ToTable("SiteEventSlates");
