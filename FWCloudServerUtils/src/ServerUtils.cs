@@ -26,10 +26,10 @@ namespace FWCloudServerUtils
         /// Called one time at startup
         /// </summary>
         /// <param name="cloudDbName"></param>
-        /// <param name="cloudDalayMSecs"></param>
-        public static void SetUp(string cloudDbName, int cloudDalayMSecs)
+        /// <param name="cloudDelayMSecs"></param>
+        public static void SetUp(string cloudDbName, int cloudDelayMSecs)
         {
-            CloudDelayMSecs = cloudDalayMSecs;
+            CloudDelayMSecs = cloudDelayMSecs;
             string cloudId = null;
             string fWCloudDotNetId = null;
             string fWCloudDotNetKey = null;
@@ -278,9 +278,9 @@ namespace FWCloudServerUtils
         /// </summary>
         public static string SetupAndValidateCloud(string cloudSetupJson)
         {
-            CloudSetupParms cetupParms = JsonConvert.DeserializeObject<CloudSetupParms>(cloudSetupJson);
-            SetUp(cetupParms.cloudDataBase, cetupParms.cloudConnectionAdjMSecs);
-            var finderQuery = ParseObject.GetQuery("HSShow").WhereEqualTo("srcShowDb_showId", cetupParms.mainEventCloudKey);
+            CloudSetupParms setupParms = JsonConvert.DeserializeObject<CloudSetupParms>(cloudSetupJson);
+            SetUp(setupParms.cloudDataBase, setupParms.cloudConnectionAdjMSecs);
+            var finderQuery = ParseObject.GetQuery("HSShow").WhereEqualTo("srcShowDb_showId", setupParms.mainEventCloudKey);
             try
             {
                 // A query still pending after 9 seconds fails as a faulted one does.
@@ -288,8 +288,8 @@ namespace FWCloudServerUtils
             }
             catch
             {
-                MessageBox.Show($"Problem connecting to the cloud, the cloud key we recieved was {cetupParms.mainEventCloudKey} for {cetupParms.cloudDataBase} Database with an timing adjustment of {cetupParms.cloudConnectionAdjMSecs}.");
-                GlobalLogger.Logger.Error($"Could not connect to Cloud with database {cetupParms.cloudDataBase} and cloudKey {cetupParms.mainEventCloudKey} with {cetupParms.cloudConnectionAdjMSecs} millisecond cloud adjustment");
+                MessageBox.Show($"Problem connecting to the cloud, the cloud key we recieved was {setupParms.mainEventCloudKey} for {setupParms.cloudDataBase} Database with an timing adjustment of {setupParms.cloudConnectionAdjMSecs}.");
+                GlobalLogger.Logger.Error($"Could not connect to Cloud with database {setupParms.cloudDataBase} and cloudKey {setupParms.mainEventCloudKey} with {setupParms.cloudConnectionAdjMSecs} millisecond cloud adjustment");
                 var rVal = "Problem connecting to the cloud. Verify this server can reach the internet and make sure you have the correct cloud keys.";
                 return rVal;
             }
@@ -331,7 +331,7 @@ namespace FWCloudServerUtils
                 // Same single-write rule as the working order: an overlapping result waits its turn.
                 if (executingResultTask == null || executingResultTask.IsCompleted)
                 {
-                    IShowDataWriter writter = new FwShowDataWritter.FWShowDataWriter();
+                    IShowDataWriter writer = new FwShowDataWritter.FWShowDataWriter();
                     FwpRunResultSrcDto rrsrc = FwpRunResultSrcDto.FromJsonString(runResultExtDtoJson);
                     rrsrc.rrExtDto.isAllJudgesReported = true;
                     // Only "Class Finals" gets a real entry count; every other calc type is stored
@@ -346,7 +346,7 @@ namespace FWCloudServerUtils
                     }
                     // Throws if any orderingDisplayText is not a number, before the write starts.
                     foreach (SingleEntryResultExtDto se in rrsrc.rrExtDto.singleEntryResultList) { se.drawNo = Double.Parse(se.orderingDisplayText); }
-                    executingResultTask = writter.WriteRunResultSetAsync(rrsrc.rrExtDto.mainEventCloudKey, rrsrc);
+                    executingResultTask = writer.WriteRunResultSetAsync(rrsrc.rrExtDto.mainEventCloudKey, rrsrc);
                 }
                 executingResultTask.Wait();
             }
@@ -369,14 +369,14 @@ namespace FWCloudServerUtils
                 {
                     if (executingActivityTask == null || executingActivityTask.IsCompleted)
                     {
-                        IShowDataWriter writter = new FwShowDataWritter.FWShowDataWriter();
+                        IShowDataWriter writer = new FwShowDataWritter.FWShowDataWriter();
                         FwpSiteActivitySrcDto fwpSiteActivitySrcDto = FwpSiteActivitySrcDto.FromJsonString(siteActivityExtDtoJson);
                         // Shifts the start date 12 hours forward, e.g. midnight becomes noon, and
                         // copies it to startDateTime too.
                         TimeSpan utcAdjHack = new TimeSpan(12, 0, 0);
                         fwpSiteActivitySrcDto.startDate = fwpSiteActivitySrcDto.startDate + utcAdjHack;
                         fwpSiteActivitySrcDto.startDateTime = fwpSiteActivitySrcDto.startDate; ;
-                        executingActivityTask = writter.WriteSiteActivityAsync(fwpSiteActivitySrcDto);
+                        executingActivityTask = writer.WriteSiteActivityAsync(fwpSiteActivitySrcDto);
                     }
                     executingActivityTask.Wait();
                 }

@@ -98,7 +98,7 @@ namespace FWCloudServerUtils
             {
                 if (ServerUtils.IsObjectNotFound(e))
                 {
-                    String newShowKey = await CreatShowAsync(showDto);
+                    String newShowKey = await CreateShowAsync(showDto);
                     return newShowKey;
                 }
                 else
@@ -109,7 +109,7 @@ namespace FWCloudServerUtils
             }
         }
 
-        private static async Task<string> CreatShowAsync(ShowSetupDto showDto)
+        private static async Task<string> CreateShowAsync(ShowSetupDto showDto)
         {
             ParseObject newShow = new ParseObject("HSShow");
             newShow["fwClientKey"] = showDto.fwClientKey;

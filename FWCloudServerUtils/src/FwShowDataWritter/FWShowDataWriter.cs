@@ -360,7 +360,7 @@ namespace FWCloudServerUtils.FwShowDataWritter
                     cloudGo["resultType"] = srcExtDto.scoreFormatType;
                 }
 
-                DateTime recoredeAt = fwpSrcDto.recordedAt;
+                DateTime recordedAt = fwpSrcDto.recordedAt;
 
                 // Unknown calculation types skip this switch and only update the timestamps below.
                 switch (srcExtDto.resultCalcType)
@@ -370,22 +370,22 @@ namespace FWCloudServerUtils.FwShowDataWritter
                     case "Runs Composite":
                     case "Combined Judges":
                         cloudGo["goOngoingResultsMsg"] = null;
-                        cloudGo["goOngoingResultsReadyAt"] = recoredeAt;
+                        cloudGo["goOngoingResultsReadyAt"] = recordedAt;
                         cloudGo["goOngoingTopResultsMsg"] = null;
-                        cloudGo["goOngoingTopResultsReadyAt"] = recoredeAt;
+                        cloudGo["goOngoingTopResultsReadyAt"] = recordedAt;
                         cloudGo["goSummaryMsg"] = "Results reported";
                         break;
                     case "Go Finals":
                     case "Class Finals":
                         cloudGo["goSummaryMsg"] = $"Results in: {srcExtDto.totalActiveEntries} competed";
-                        cloudGo["goPostedResultsReadyAt"] = recoredeAt;
+                        cloudGo["goPostedResultsReadyAt"] = recordedAt;
                         // The placed count is the number of entries in the result list, e.g. 12
                         // entries gives "12 placed".
                         cloudGo["goPostedResultsMsg"] = $"{srcExtDto.singleEntryResultList.Count} placed";
                         break;
                 }
-                cloudGo["goSummaryMsgAt"] = recoredeAt;
-                cloudGo["goDataUpdatedAt"] = recoredeAt;
+                cloudGo["goSummaryMsgAt"] = recordedAt;
+                cloudGo["goDataUpdatedAt"] = recordedAt;
 
                 await ServerUtils.SaveParseObjectAsync(cloudGo);
                 await Task.Delay(ServerUtils.CloudDelayMSecs);
