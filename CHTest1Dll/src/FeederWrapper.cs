@@ -169,8 +169,7 @@ namespace CHTest1Dll
 
         public static string catString(string a, string b)
         {
-            string mys = a + b;
-            return mys;
+            return a + b;
         }
 
         [return: MarshalAs(UnmanagedType.LPWStr)]
@@ -208,8 +207,7 @@ namespace CHTest1Dll
         [return: MarshalAs(UnmanagedType.LPWStr)]
         public static string GetFwCloudFeederVersion()
         {
-            string version = "0.1 Build 13";
-            return version;
+            return "0.1 Build 13";
         }
 
 

@@ -205,8 +205,7 @@ namespace FWCloudServerUtils
         {
             if (!_SaveToCloud)
             {
-                List<ParseObject> returnList = new List<ParseObject> {new ParseObject(cloudClassName)};
-                return returnList;
+                return new List<ParseObject> {new ParseObject(cloudClassName)};
             }
             var finderQuery = ParseObject.GetQuery(cloudClassName)
                     .WhereEqualTo(cloudIdKey, mainEventCloudGuid)
@@ -215,8 +214,7 @@ namespace FWCloudServerUtils
             // No match gives a list of one new unsaved object of the class.
             if (list == null || list.Count() < 1)
             {
-                List<ParseObject> returnList = new List<ParseObject> { new ParseObject(cloudClassName) };
-                return returnList;
+                return new List<ParseObject> { new ParseObject(cloudClassName) };
             }
             return list;
         }
@@ -255,8 +253,7 @@ namespace FWCloudServerUtils
         {
             if (!_SaveToCloud)
             {
-                ParseObject returnObject = new ParseObject(cloudClassName);
-                return returnObject;
+                return new ParseObject(cloudClassName);
             }
             var finderQuery = ParseObject.GetQuery(cloudClassName);
             foreach (KeyValuePair<string, object> keyValue in keyValues)
@@ -290,8 +287,7 @@ namespace FWCloudServerUtils
             {
                 MessageBox.Show($"Problem connecting to the cloud, the cloud key we recieved was {setupParms.mainEventCloudKey} for {setupParms.cloudDataBase} Database with an timing adjustment of {setupParms.cloudConnectionAdjMSecs}.");
                 GlobalLogger.Logger.Error($"Could not connect to Cloud with database {setupParms.cloudDataBase} and cloudKey {setupParms.mainEventCloudKey} with {setupParms.cloudConnectionAdjMSecs} millisecond cloud adjustment");
-                var rVal = "Problem connecting to the cloud. Verify this server can reach the internet and make sure you have the correct cloud keys.";
-                return rVal;
+                return "Problem connecting to the cloud. Verify this server can reach the internet and make sure you have the correct cloud keys.";
             }
 
             return null;
@@ -375,7 +371,7 @@ namespace FWCloudServerUtils
                         // copies it to startDateTime too.
                         TimeSpan utcAdjHack = new TimeSpan(12, 0, 0);
                         fwpSiteActivitySrcDto.startDate = fwpSiteActivitySrcDto.startDate + utcAdjHack;
-                        fwpSiteActivitySrcDto.startDateTime = fwpSiteActivitySrcDto.startDate; ;
+                        fwpSiteActivitySrcDto.startDateTime = fwpSiteActivitySrcDto.startDate;
                         executingActivityTask = writer.WriteSiteActivityAsync(fwpSiteActivitySrcDto);
                     }
                     executingActivityTask.Wait();
@@ -395,8 +391,7 @@ namespace FWCloudServerUtils
         {
             if (!_SaveToCloud)
             {
-                List<ParseObject> returnList = new List<ParseObject> { new ParseObject(cloudClassName) };
-                return returnList;
+                return new List<ParseObject> { new ParseObject(cloudClassName) };
             }
             var finderQuery = ParseObject.GetQuery(cloudClassName)
                     .WhereEqualTo(cloudIdKey, mainEventCloudGuid)
@@ -405,8 +400,7 @@ namespace FWCloudServerUtils
             IEnumerable<ParseObject> list = await finderQuery.FindAsync();
             if (list == null)
             {
-                List<ParseObject> returnList = new List<ParseObject> { new ParseObject(cloudClassName) };
-                return returnList;
+                return new List<ParseObject> { new ParseObject(cloudClassName) };
             }
             return list;
         }

@@ -70,8 +70,7 @@ namespace FWCloudServerUtils
                     throw;
                 }
             }
-            string showKey = await CreateNewShowAndKeyAsync(showDto);
-            return showKey;
+            return await CreateNewShowAndKeyAsync(showDto);
         }
 
         /// <summary>
@@ -91,15 +90,13 @@ namespace FWCloudServerUtils
                     .WhereEqualTo("startDateText", showDto.startDateText)
                     .WhereEqualTo("fwClientKey", showDto.fwClientKey);
                 ParseObject show = await showQuery.FirstAsync();
-                string showKey = show.Get<String>("srcShowDb_showId");
-                return showKey;
+                return show.Get<String>("srcShowDb_showId");
             }
             catch (Exception e)
             {
                 if (ServerUtils.IsObjectNotFound(e))
                 {
-                    String newShowKey = await CreateShowAsync(showDto);
-                    return newShowKey;
+                    return await CreateShowAsync(showDto);
                 }
                 else
                 {

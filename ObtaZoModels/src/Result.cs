@@ -172,51 +172,51 @@ namespace ObtaZo.Models
             switch (judgeIndex)
             {
                 case 1:
-                    Score1 = Convert.ToDouble(score);
+                    Score1 = score;
                     Status1 = statusFlag;
                     return;
                 case 2:
-                    Score2 = Convert.ToDouble(score);
+                    Score2 = score;
                     Status2 = statusFlag;
                     return;
                 case 3:
-                    Score3 = Convert.ToDouble(score);
+                    Score3 = score;
                     Status3 = statusFlag;
                     return;
                 case 4:
-                    Score4 = Convert.ToDouble(score);
+                    Score4 = score;
                     Status4 = statusFlag;
                     return;
                 case 5:
-                    Score5 = Convert.ToDouble(score);
+                    Score5 = score;
                     Status5 = statusFlag;
                     return;
                 case 6:
-                    Score6 = Convert.ToDouble(score);
+                    Score6 = score;
                     Status6 = statusFlag;
                     return;
                 case 7:
-                    Score7 = Convert.ToDouble(score);
+                    Score7 = score;
                     Status7 = statusFlag;
                     return;
                 case 8:
-                    Score8 = Convert.ToDouble(score);
+                    Score8 = score;
                     Status8 = statusFlag;
                     return;
                 case 9:
-                    Score9 = Convert.ToDouble(score);
+                    Score9 = score;
                     Status9 = statusFlag;
                     return;
                 case 10:
-                    Score10 = Convert.ToDouble(score);
+                    Score10 = score;
                     Status10 = statusFlag;
                     return;
                 case 11:
-                    Score11 = Convert.ToDouble(score);
+                    Score11 = score;
                     Status11 = statusFlag;
                     return;
                 case 12:
-                    Score12 = Convert.ToDouble(score);
+                    Score12 = score;
                     Status12 = statusFlag;
                     return;
                 default:

@@ -39,8 +39,7 @@ namespace ObtaZo.Models
         /// </summary>
         public static int LegacyTabletCut (int finalLevel, int startingFinalLevel)
         {
-            var recalledLevel = Math.Abs(startingFinalLevel) + finalLevel;
-            return recalledLevel;
+            return Math.Abs(startingFinalLevel) + finalLevel;
         }
 
         /// <summary>
@@ -48,8 +47,7 @@ namespace ObtaZo.Models
         /// </summary>
         public static int LegacyTabletCutToFinalLevel (int cut, int startingFinalLevel)
         {
-            var finalLevel = cut - Math.Abs(startingFinalLevel);
-            return finalLevel;
+            return cut - Math.Abs(startingFinalLevel);
         }
 
         /// <summary>
@@ -57,8 +55,7 @@ namespace ObtaZo.Models
         /// </summary>
         public string Label(int startingFinalLevel)
         {
-            var aLabel = Run.FinalLevelAsString( finalLevel: FinalLevel, startingFinalLevel: startingFinalLevel);
-            return aLabel;
+            return Run.FinalLevelAsString( finalLevel: FinalLevel, startingFinalLevel: startingFinalLevel);
         }
 
         /// <summary>

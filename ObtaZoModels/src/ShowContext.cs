@@ -197,8 +197,7 @@ namespace ObtaZo.Models
             }
             catch (System.Data.Entity.Validation.DbEntityValidationException ex)
             {
-                var formatted = new FormattedDbEntityValidationException(ex);
-                throw formatted;
+                throw new FormattedDbEntityValidationException(ex);
             }
         }
 
@@ -214,8 +213,7 @@ namespace ObtaZo.Models
             }
             catch (System.Data.Entity.Validation.DbEntityValidationException ex)
             {
-                var formatted = new FormattedDbEntityValidationException(ex);
-                throw formatted;
+                throw new FormattedDbEntityValidationException(ex);
             }
         }
 

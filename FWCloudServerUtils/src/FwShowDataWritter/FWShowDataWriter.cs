@@ -288,7 +288,7 @@ namespace FWCloudServerUtils.FwShowDataWritter
                 {
                     backKeyVal = firstResult.entryNo;
                 }
-                keyValues.Add("backNo", (object)backKeyVal);
+                keyValues.Add("backNo", backKeyVal);
                 GlobalLogger.Logger.Info($"Writing Result: {cloudClassName}:{srcExtDto.classId} {fwpSrcDto.listLabel} back# {backKeyVal}");
             }
             else
@@ -417,9 +417,8 @@ namespace FWCloudServerUtils.FwShowDataWritter
                 draw["drawNo"] = srcDraw.sortableOrder;
                 draw["entryPartyLines"] = srcDraw.teamDisplayLines;
                 draw["drawOrderMsg"] = srcDraw.orderingDisplayText;
-                // The "?? null" does not change the value.
-                draw["locationText"] = srcDraw.locationText ?? null;
-                draw["locationId"] = srcDraw.locationId ?? null;
+                draw["locationText"] = srcDraw.locationText;
+                draw["locationId"] = srcDraw.locationId;
                 destDraws.Add(draw);
             }
             GlobalLogger.Logger.Info($"Write working order: classId = {extWoDto.concurrentActivityGroupId}, go = {fwpWoDto.goCd}");
