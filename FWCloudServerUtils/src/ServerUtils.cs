@@ -328,32 +328,32 @@ namespace FWCloudServerUtils
                 if (executingResultTask == null || executingResultTask.IsCompleted)
                 {
                     IShowDataWriter writer = new FwShowDataWritter.FWShowDataWriter();
-                    FwpRunResultSrcDto rrsrc = FwpRunResultSrcDto.FromJsonString(runResultExtDtoJson);
-                    rrsrc.rrExtDto.isAllJudgesReported = true;
+                    FwpRunResultSrcDto fwpRunResultSrcDto = FwpRunResultSrcDto.FromJsonString(runResultExtDtoJson);
+                    fwpRunResultSrcDto.rrExtDto.isAllJudgesReported = true;
                     // Only "Class Finals" gets a real entry count; every other calc type is stored
                     // as -1.
-                    if (rrsrc.rrExtDto.resultCalcType == "Class Finals")
+                    if (fwpRunResultSrcDto.rrExtDto.resultCalcType == "Class Finals")
                     {
-                        rrsrc.rrExtDto.totalActiveEntries = rrsrc.rrExtDto.singleEntryResultList.Count;
+                        fwpRunResultSrcDto.rrExtDto.totalActiveEntries = fwpRunResultSrcDto.rrExtDto.singleEntryResultList.Count;
                     }
                     else
                     {
-                        rrsrc.rrExtDto.totalActiveEntries = -1;
+                        fwpRunResultSrcDto.rrExtDto.totalActiveEntries = -1;
                     }
                     // Throws if any orderingDisplayText is not a number, before the write starts.
-                    foreach (SingleEntryResultExtDto se in rrsrc.rrExtDto.singleEntryResultList) { se.drawNo = Double.Parse(se.orderingDisplayText); }
-                    executingResultTask = writer.WriteRunResultSetAsync(rrsrc.rrExtDto.mainEventCloudKey, rrsrc);
+                    foreach (SingleEntryResultExtDto se in fwpRunResultSrcDto.rrExtDto.singleEntryResultList) { se.drawNo = Double.Parse(se.orderingDisplayText); }
+                    executingResultTask = writer.WriteRunResultSetAsync(fwpRunResultSrcDto.rrExtDto.mainEventCloudKey, fwpRunResultSrcDto);
                 }
                 executingResultTask.Wait();
             }
         }
+        private static object padLockActivity = new Object();
+        private static Task executingActivityTask;
+
         /// <summary>
         /// create the site activity
         /// </summary>
         /// <param name="siteActivityExtDtoJson"></param>
-        private static object padLockActivity = new Object();
-        private static Task executingActivityTask;
-
         public static void UpsertRsncSiteActivity(string siteActivityExtDtoJson)
         {
             GlobalLogger.Logger.Debug("UpsertRsnc");

@@ -164,24 +164,23 @@ namespace ObtaZo.Models
         {
             using (ShowContext context = new ShowContext())
             {
-                List<MainEvent> l1 = context.MainEvents.ToList();
-                List<Horse> l2 = context.Horses.ToList();
-                List<Person> l3 = context.People.ToList();
-                List<Entry> l4 = context.Entries.ToList();
-                List<BackNumber> l5 = context.BackNumbers.ToList();
-                List<Show> l6 = context.Shows.ToList();
-                // There is no l7 in this sequence.
-                List<ShowClass> l8 = context.ShowClasses.ToList();
-                List<Go> l9 = context.Gos.ToList();
-                List<Run> l10 = context.Runs.ToList();
-                List<RunGroup> l11 = context.RunGroups.ToList();
-                List<Draw> l12 = context.Draws.ToList();
-                List<ScoreEvent> l13 = context.ScoreEvents.ToList();
-                List<Result> l14 = context.Results.ToList();
-                List<ShowCommand> l15 = context.ShowCommands.ToList();
-                List<CloudCommand> l16 = context.CloudCommands.ToList();
-                List<CloudCommandsProcessed> l17 = context.CloudCommandsProcessed.ToList();
-                List<Discipline> l18 = context.Disciplines.ToList();
+                List<MainEvent> mainEvents = context.MainEvents.ToList();
+                List<Horse> horses = context.Horses.ToList();
+                List<Person> people = context.People.ToList();
+                List<Entry> entries = context.Entries.ToList();
+                List<BackNumber> backNumbers = context.BackNumbers.ToList();
+                List<Show> shows = context.Shows.ToList();
+                List<ShowClass> showClasses = context.ShowClasses.ToList();
+                List<Go> gos = context.Gos.ToList();
+                List<Run> runs = context.Runs.ToList();
+                List<RunGroup> runGroups = context.RunGroups.ToList();
+                List<Draw> draws = context.Draws.ToList();
+                List<ScoreEvent> scoreEvents = context.ScoreEvents.ToList();
+                List<Result> results = context.Results.ToList();
+                List<ShowCommand> showCommands = context.ShowCommands.ToList();
+                List<CloudCommand> cloudCommands = context.CloudCommands.ToList();
+                List<CloudCommandsProcessed> cloudCommandsProcessed = context.CloudCommandsProcessed.ToList();
+                List<Discipline> disciplines = context.Disciplines.ToList();
             }
         }
 
