@@ -150,8 +150,7 @@ namespace CHTest1Dll
                             string s = theStrings[iStr] + "_modified by C#";
                             for (int c = 0; c < s.Length; c++)
                             {
-                                char c2 = s.ElementAt(c);
-                                mss.AppendChar(c2);
+                                mss.AppendChar(s.ElementAt(c));
                             }
                             // Each slot is overwritten with a newly allocated BSTR and nothing
                             // here frees it, so releasing it is left to the host side.
@@ -233,7 +232,7 @@ namespace CHTest1Dll
             catch (Exception e)
             {
                 // The message appears twice, first alone and then inside the full exception text.
-                return string.Format("{0}", e.Message + e);
+                return e.Message + e;
             }
         
         }

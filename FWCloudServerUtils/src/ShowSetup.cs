@@ -57,7 +57,7 @@ namespace FWCloudServerUtils
                 // FirstAsync throws when nothing matches, so the not-found check below relies on
                 // that; the found client itself is not used.
                 var clientQuery = ParseObject.GetQuery("HSClient").WhereEqualTo("fwClientKey", showDto.fwClientKey).WhereEqualTo("sourceSystem", showDto.sourceSystem);
-                ParseObject client = await clientQuery.FirstAsync();
+                await clientQuery.FirstAsync();
             }
             catch (Exception e)
             {
